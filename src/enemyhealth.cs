@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class enemyhealth : MonoBehaviour
+{
+    public static bool enemyisalive = true;
+
+    public GameObject bullet;
+
+
+    public GameObject enemydec;
+
+    /// <summary>
+    /// Two bullet hits of 50 each reach exactly 0, which the Update check requires.
+    /// </summary>
+    int Enemyhealt = 100;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        if (Enemyhealt == 0)
+        {
+            // Static, so one enemy's death sets it for every enemy.
+            enemyisalive = false;
+            Instantiate(enemydec, transform.position, transform.rotation);
+            Destroy(gameObject);
+
+        }
+    }
+
+
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "bullet")
+        {
+            Enemyhealt = Enemyhealt - 50;
+
+        }
+
+    }
+
+
+}
