@@ -1,6 +1,5 @@
 using UnityEngine;
 using TMPro;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// A pickup that adds ammo to the shared count in shooting and is used up on touch.

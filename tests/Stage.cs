@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using CnControls;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Sets the stand-in engine's stage for a test: a fresh scene, fresh prefs and the objects a job needs.</summary>
+static class Stage
+{
+    /// <summary>A new scene of that name, nothing saved, the scripts' statics as at a first start.</summary>
+    public static void Fresh(string scene = "Level1")
+    {
+        PlayerPrefs.DeleteAll();
+        Add<buttonmanager>("saved progress").gameObject.SendMessage("Start", null);
+        Engine.Load(scene);
+        Time.timeScale = 1;
+        CnInputManager.SetAxis("Horizontal", 0);
+        CnInputManager.SetAxis("Vertical", 0);
+        shooting.bulletnumber = 10;
+        movement.gameiscompletad = movement.ad = movement.oldalnézet = false;
+        nulllife.okunderstand = enemyspwan.enemyspwanactivator = false;
+        enemyhealth.enemyisalive = true;
+    }
+
+    public static T Add<T>(string name, string tag = "Untagged") where T : Component, new() =>
+        new GameObject(name) { tag = tag }.AddComponent<T>();
+
+    public static Collider Thing(string tag) => Add<Collider>(tag, tag);
+
+    public static int Count(string name) => Engine.scene.Count(o => o.name == name);
+
+    /// <summary>The player of a level, with the sound objects, panels and prefabs that its scripts use.</summary>
+    public static GameObject Player()
+    {
+        foreach (string sound in new[] { "Audio die", "Audio jump", "Audio level", "Audio ammo", "Audio slide", "Audio surface" })
+            Add<AudioSource>(sound);
+        var player = new GameObject("player") { tag = "Player" };
+        player.AddComponent<Rigidbody>();
+        player.AddComponent<Renderer>();
+        player.AddComponent<Collider>();
+        var move = player.AddComponent<movement>();
+        move.panel = new GameObject("level complete panel");
+        move.panel.SetActive(false);
+        move.chanegecamera = new GameObject("change camera button");
+        move.secondunit = new GameObject("second unit");
+        move.secondunit.SetActive(false);
+        move.playerdec = Engine.Prefab("player debris");
+        var gun = player.AddComponent<shooting>();
+        gun.bullet = Engine.Prefab("bullet");
+        gun.bullet.tag = "bullet";
+        gun.bullet.AddComponent<Rigidbody>();
+        gun.bullet.AddComponent<bullet>();
+        gun.textComp = Add<TextMeshProUGUI>("ammo text");
+        return player;
+    }
+
+    public static string Output(Action action)
+    {
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+}
