@@ -33,9 +33,6 @@ public class adbuttonshow : MonoBehaviour
         }
         if (!adpanel.activeSelf)
         {
-            // While the panel is closed, time ends each frame at -6, so after reopening the button
-            // appears after about 11 seconds.
-            time -= 6;
             adbutton.SetActive(false);
         }
     }

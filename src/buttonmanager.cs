@@ -38,8 +38,7 @@ public class buttonmanager : MonoBehaviour
             {
             Debug.Log(Life);
             SceneManager.LoadScene("Level2");
-            // This read has no default, so a never-saved key sets Life to 0.
-            Life = PlayerPrefs.GetInt("life");
+            Life = PlayerPrefs.GetInt("life", 5);
             }
             else if (Life <= 0)
             {

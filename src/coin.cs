@@ -40,6 +40,7 @@ public class coin : MonoBehaviour
         {
            
             Coin++;
+            PlayerPrefs.SetInt("coin", Coin);
             pickupcoin.Play();
             Destroy(gameObject, 0.1f);
            
@@ -52,6 +53,7 @@ public class coin : MonoBehaviour
         {
             
             Coin++;
+            PlayerPrefs.SetInt("coin", Coin);
             movement.oldalnézet = true;
             pickupcoin.Play();
             Destroy(gameObject, 0.1f);

@@ -84,6 +84,7 @@ public class rewardvideo : MonoBehaviour
         mehetahirdetes = false;
         // Each reward event adds 10 to the static coin.Coin counter.
         coin.Coin += 10;
+        PlayerPrefs.SetInt("coin", coin.Coin);
 
         mehetahirdetes = false;
         Debug.Log(mehetahirdetes);

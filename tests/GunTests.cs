@@ -40,10 +40,7 @@ public class ProgressTests
         Assert.Equal(1, PlayerPrefs.GetInt("level3unlock"));
 
         unlocklevel.level03comleated = false;
-        Engine.Load("select level");
-        var buttons = Add<buttonmanager>("buttons");
-        Engine.Frame();
-        buttons.Level4();
+        Menu("select level").Level4();
         Engine.Frame();
         Assert.Equal("Level4", SceneManager.GetActiveScene().name);
     }

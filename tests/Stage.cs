@@ -15,7 +15,7 @@ static class Stage
     public static void Fresh(string scene = "Level1")
     {
         PlayerPrefs.DeleteAll();
-        Add<buttonmanager>("saved progress").gameObject.SendMessage("Start", null);
+        Menu();
         Engine.Load(scene);
         Time.timeScale = 1;
         CnInputManager.SetAxis("Horizontal", 0);
@@ -24,6 +24,15 @@ static class Stage
         movement.gameiscompletad = movement.ad = movement.oldalnézet = false;
         nulllife.okunderstand = enemyspwan.enemyspwanactivator = false;
         enemyhealth.enemyisalive = true;
+    }
+
+    /// <summary>A menu scene whose buttonmanager has started, reading the saved progress.</summary>
+    public static buttonmanager Menu(string scene = "menu")
+    {
+        Engine.Load(scene);
+        var buttons = Add<buttonmanager>("buttons");
+        Engine.Frame();
+        return buttons;
     }
 
     public static T Add<T>(string name, string tag = "Untagged") where T : Component, new() =>
