@@ -10,7 +10,7 @@ public class GunTests
     public void Fire1SendsABulletForwardWhileAnyAreLeft()
     {
         Fresh();
-        GameObject player = Player();
+        GameObject player = host.Player();
         Engine.Frame();
         CnInputManager.Press("Fire1");
         Engine.Frame();
@@ -32,7 +32,7 @@ public class ProgressTests
     public void CompletingLevel3SavesItsUnlockAndOpensLevel4()
     {
         Fresh("Level3");
-        GameObject player = Player();
+        GameObject player = host.Player();
         Add<unlocklevel>("unlock");
         Engine.Frame();
         player.SendMessage("OnTriggerEnter", Thing("levelcompletad"));
@@ -52,7 +52,7 @@ public class SpawnZoneTests
     public void EnemiesAppearWhileThePlayerIsInTheZone()
     {
         Fresh();
-        GameObject player = Player();
+        GameObject player = host.Player();
         var zone = Add<enemyspwan>("zone", "enemyspwan");
         zone.transform.position = new Vector3(5, 0, 5);
         zone.enemy = Engine.Prefab("enemy");

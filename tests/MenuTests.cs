@@ -14,7 +14,7 @@ public class MenuTests
         Menu("select level").Level2();
         Engine.Frame();
         Assert.Equal("Level2", Scene());
-        Player();
+        host.Player();
         Engine.Frame();
         Engine.Frame();
         Assert.Equal("Level2", Scene());

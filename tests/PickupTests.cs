@@ -8,7 +8,7 @@ public class PickupTests
     public void APickedUpCoinCountsSoundsIsGoneAndIsKept()
     {
         Fresh();
-        GameObject player = Player();
+        GameObject player = host.Player();
         var pickup = Add<coin>("coin");
         pickup.pickupcoin = Add<AudioSource>("coin sound");
         pickup.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());

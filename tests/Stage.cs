@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using CnControls;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -41,31 +40,6 @@ static class Stage
     public static Collider Thing(string tag) => Add<Collider>(tag, tag);
 
     public static int Count(string name) => Engine.scene.Count(o => o.name == name);
-
-    /// <summary>The player of a level, with the sound objects, panels and prefabs that its scripts use.</summary>
-    public static GameObject Player()
-    {
-        foreach (string sound in new[] { "Audio die", "Audio jump", "Audio level", "Audio ammo", "Audio slide", "Audio surface" })
-            Add<AudioSource>(sound);
-        var player = new GameObject("player") { tag = "Player" };
-        player.AddComponent<Rigidbody>();
-        player.AddComponent<Renderer>();
-        player.AddComponent<Collider>();
-        var move = player.AddComponent<movement>();
-        move.panel = new GameObject("level complete panel");
-        move.panel.SetActive(false);
-        move.chanegecamera = new GameObject("change camera button");
-        move.secondunit = new GameObject("second unit");
-        move.secondunit.SetActive(false);
-        move.playerdec = Engine.Prefab("player debris");
-        var gun = player.AddComponent<shooting>();
-        gun.bullet = Engine.Prefab("bullet");
-        gun.bullet.tag = "bullet";
-        gun.bullet.AddComponent<Rigidbody>();
-        gun.bullet.AddComponent<bullet>();
-        gun.textComp = Add<TextMeshProUGUI>("ammo text");
-        return player;
-    }
 
     public static string Output(Action action)
     {

@@ -41,18 +41,22 @@ namespace UnityEngine
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject(string name)
+        public GameObject(string name, params Type[] components)
         {
             this.name = name;
             transform = AddComponent<Transform>();
+            foreach (Type type in components) AddComponent(type);
             Engine.scene.Add(this);
         }
 
         public void SetActive(bool value) => activeSelf = value;
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type componentType)
         {
-            var c = new T { gameObject = this };
+            var c = (Component)Activator.CreateInstance(componentType);
+            c.gameObject = this;
             components.Add(c);
             return c;
         }
@@ -106,9 +110,9 @@ namespace UnityEngine
         internal static string pendingScene;
 
         /// <summary>An object kept out of the scene, such as a prefab: it gets no calls until it is instantiated.</summary>
-        public static GameObject Prefab(string name)
+        public static GameObject Prefab(string name, params Type[] components)
         {
-            var obj = new GameObject(name);
+            var obj = new GameObject(name, components);
             scene.Remove(obj);
             return obj;
         }
