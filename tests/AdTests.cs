@@ -37,4 +37,28 @@ public class AdTests
         Menu();
         Assert.Equal(10, coin.Coin);
     }
+
+    [Fact]
+    public void AnInterstitialIsRequestedAtStartAndShownOnce3sAfterAnAdDeath()
+    {
+        Fresh();
+        GameObject player = host.Player();
+        Add<admanager>("ads");
+        Assert.Contains("AD LOADED XXX", Output(Engine.Frame));
+        player.SendMessage("OnTriggerEnter", Thing("falldown"));
+        Engine.Frame();
+        Add<admanager>("ads");
+        Assert.DoesNotContain("SHOW AD XXX", Output(() => Engine.Run(2.9f)));
+        Assert.Single(Output(() => Engine.Run(6)).Split('\n'), line => line == "SHOW AD XXX");
+    }
+
+    [Fact]
+    public void AVideoShownBeforeItLoadedIsNotReadyAndAddsNothing()
+    {
+        Fresh();
+        var video = Add<rewardvideo>("reward");
+        Engine.Frame();
+        Assert.Contains("not ready", Output(video.Clickonrewardshow));
+        Assert.Equal(0, coin.Coin);
+    }
 }

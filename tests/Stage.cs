@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using CnControls;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,7 +38,15 @@ static class Stage
     public static T Add<T>(string name, string tag = "Untagged") where T : Component, new() =>
         new GameObject(name) { tag = tag }.AddComponent<T>();
 
+    /// <summary>Something of that tag to touch: a trigger's collider, or a contact's collision.</summary>
     public static Collider Thing(string tag) => Add<Collider>(tag, tag);
+
+    public static Collision Hit(string tag) => new Collision(new GameObject(tag) { tag = tag });
+
+    public static string Scene() => SceneManager.GetActiveScene().name;
+
+    public static void Near(Vector3 expected, Vector3 actual) =>
+        Assert.True((expected - actual).magnitude < 1e-4f, $"expected {expected}, got {actual}");
 
     public static int Count(string name) => Engine.scene.Count(o => o.name == name);
 

@@ -14,6 +14,7 @@ namespace UnityEngine
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude == 0 ? this : this * (1 / magnitude);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
+        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     /// <summary>A rotation kept as the direction it faces.</summary>
