@@ -26,6 +26,7 @@ public static class host
         Step("touch the coin");
         player.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("ground")));
         CnInputManager.Press("Jump");
+        Engine.Frame();
         Step("jump");
         Console.WriteLine("  upward velocity " + player.GetComponent<Rigidbody>().velocity.y);
         for (int shot = 1; shot <= 2; shot++)

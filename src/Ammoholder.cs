@@ -11,7 +11,8 @@ public class Ammoholder : MonoBehaviour
     void Start()
     {
         textComp = GetComponent<TextMeshProUGUI>();
-        textComp = FindObjectOfType<TextMeshProUGUI>();
+        // The ammo label is the one the player's gun writes to, not the first text in the scene.
+        textComp = FindObjectOfType<shooting>().textComp;
         audioammo = GameObject.Find("Audio ammo").GetComponent<AudioSource>();
     }
 

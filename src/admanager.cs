@@ -66,4 +66,11 @@ public class admanager : MonoBehaviour
     {
 
     }
+
+    // Each scene's admanager requests its own interstitial, so it releases it when the scene goes.
+    private void OnDestroy()
+    {
+        this.interstitial.OnAdClosed -= Interstitial_OnAdClosed;
+        this.interstitial.Destroy();
+    }
 }

@@ -10,7 +10,7 @@ public class enemyhealth : MonoBehaviour
     public GameObject enemydec;
 
     /// <summary>
-    /// Two bullet hits of 50 each reach exactly 0, which the Update check requires.
+    /// Two bullet hits of 50 each bring it to 0 or below, which the Update check looks for.
     /// </summary>
     int Enemyhealt = 100;
 
@@ -25,7 +25,7 @@ public class enemyhealth : MonoBehaviour
     {
 
 
-        if (Enemyhealt == 0)
+        if (Enemyhealt <= 0)
         {
             // Static, so one enemy's death sets it for every enemy.
             enemyisalive = false;

@@ -62,6 +62,21 @@ public class movement : MonoBehaviour
 
     float x;
     public int target = 300;
+
+    /// <summary>
+    /// A press of "Jump", read in Update: a frame may run no physics step, so FixedUpdate alone
+    /// would miss it. FixedUpdate uses it up at its next step.
+    /// </summary>
+    bool jumppressed;
+
+    void Update()
+    {
+        if (CnControls.CnInputManager.GetButtonDown("Jump"))
+        {
+            jumppressed = true;
+        }
+    }
+
 	void FixedUpdate()
 	{
 		// The frame cap is reassigned only when it differs, so changing target at runtime takes
@@ -99,13 +114,14 @@ public class movement : MonoBehaviour
        
         // Adds 8 upward to the current velocity; isgrounded stays false until the next Ground
         // contact.
-        if (CnControls.CnInputManager.GetButtonDown("Jump") && isgrounded)
+        if (jumppressed && isgrounded)
         {
             audiojump.Play();
             Vector3 jump = new Vector3(0, 8, 0);
             isgrounded = false;
             rb.velocity = rb.velocity + jump;
         }
+        jumppressed = false;
 
         // Lives must be exactly zero; this raises the nulllife panel flag and opens the shop.
         if (buttonmanager.Life == 0)

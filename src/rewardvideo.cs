@@ -98,8 +98,12 @@ public class rewardvideo : MonoBehaviour
 
     public void OnDestroy()
     {
-        // Reward and failure handlers are removed only when no request is pending; otherwise they
-        // are subscribed once more.
+        // Every handler is removed, whether or not a request is pending.
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
         if (mehetahirdetes == false)
         {
             rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
@@ -107,15 +111,14 @@ public class rewardvideo : MonoBehaviour
         }
         else
         {
-            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
-            rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
         }
     }
 
    
     /// <summary>
-    /// Every Start adds all seven handlers to the shared singleton; only the reward and failure
-    /// ones are ever removed.
+    /// Every Start adds all seven handlers to the shared singleton; OnDestroy removes them.
     /// </summary>
     public void Start()
     {

@@ -31,6 +31,10 @@ public class AdTests
         var video = Add<rewardvideo>("reward");
         Engine.Frame();
         video.Clickonrewardreqest();
+        Engine.Load("shop");
+        video = Add<rewardvideo>("reward");
+        Engine.Frame();
+        video.Clickonrewardreqest();
         video.Clickonrewardshow();
         Assert.Equal(10, coin.Coin);
         coin.Coin = 0;

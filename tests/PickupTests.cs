@@ -29,6 +29,7 @@ public class PickupTests
     public void AnAmmoPickupAddsFiveBulletsAndIsGone()
     {
         Fresh();
+        var hint = Add<TMPro.TextMeshProUGUI>("hint text");
         GameObject player = host.Player();
         var ammo = Add<Ammoholder>("ammo");
         Engine.Frame();
@@ -36,6 +37,7 @@ public class PickupTests
         Engine.Frame();
         Assert.Equal(15, shooting.bulletnumber);
         Assert.Equal("Ammo:15", player.GetComponent<shooting>().textComp.text);
+        Assert.Equal("", hint.text);
         Assert.True(GameObject.Find("Audio ammo").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(0, Count("ammo"));
     }

@@ -33,15 +33,16 @@ public class PlayerTests
         Fresh();
         GameObject player = Started();
         CnInputManager.Press("Jump");
-        Engine.Frame();
+        Engine.Run(0.04f);
         Assert.Equal(0, player.GetComponent<Rigidbody>().velocity.y);
         player.SendMessage("OnCollisionEnter", Hit("Ground"));
         CnInputManager.Press("Jump");
+        Engine.Frame(physicsStep: false);
         Engine.Frame();
         Assert.Equal(8, player.GetComponent<Rigidbody>().velocity.y);
         Assert.True(GameObject.Find("Audio jump").GetComponent<AudioSource>().isPlaying);
         CnInputManager.Press("Jump");
-        Engine.Frame();
+        Engine.Run(0.04f);
         Assert.Equal(8, player.GetComponent<Rigidbody>().velocity.y);
     }
 

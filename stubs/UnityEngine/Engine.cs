@@ -118,7 +118,10 @@ namespace UnityEngine
         }
 
         /// <summary>Runs one frame of Time.fixedDeltaTime.</summary>
-        public static void Frame()
+        public static void Frame() => Frame(true);
+
+        /// <summary>Runs one frame; without a physics step, as in a frame shorter than the fixed step, FixedUpdate is not called.</summary>
+        public static void Frame(bool physicsStep)
         {
             var scripts = scene.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(Live).ToList();
             foreach (MonoBehaviour s in scripts.Where(s => !s.started))
@@ -127,7 +130,7 @@ namespace UnityEngine
                 Call(s, "Start");
             }
             Time.deltaTime = Time.fixedDeltaTime;
-            if (Time.timeScale != 0) Send(scripts, "FixedUpdate");
+            if (physicsStep && Time.timeScale != 0) Send(scripts, "FixedUpdate");
             Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
             Send(scripts, "Update");
             Send(scripts, "LateUpdate");
