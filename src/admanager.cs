@@ -51,8 +51,7 @@ public class admanager : MonoBehaviour
 
     private void RequestInterstitialAds()
     {
-		string AddUnit = "ca-app-pub-0000000000000000/0000000000";
-		string AdUnitId = AddUnit;
+		string AdUnitId = "ca-app-pub-0000000000000000/0000000000";
         this.interstitial = new InterstitialAd(AdUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.OnAdClosed += Interstitial_OnAdClosed;
