@@ -36,7 +36,7 @@ public class boxscript : MonoBehaviour
             // OnCollisionExit unlocks it.
             rb.constraints = RigidbodyConstraints.FreezeRotationY
             | RigidbodyConstraints.FreezeRotationZ
-            | RigidbodyConstraints.FreezeRotationX; ;
+            | RigidbodyConstraints.FreezeRotationX;
             
 		}
 
