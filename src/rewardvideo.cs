@@ -15,7 +15,7 @@ public class rewardvideo : MonoBehaviour
         }
 
     /// <summary>
-    /// Set when a load is requested, cleared on show or reward; OnDestroy branches on it.
+    /// Set when a load is requested, cleared on show or reward.
     /// </summary>
     private bool mehetahirdetes;
     public void Clickonrewardreqest()
@@ -104,16 +104,8 @@ public class rewardvideo : MonoBehaviour
         rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
         rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
-        if (mehetahirdetes == false)
-        {
-            rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
-            rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
-        }
-        else
-        {
-            rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
-            rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
-        }
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
     }
 
    
